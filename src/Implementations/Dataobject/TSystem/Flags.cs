@@ -1,0 +1,8 @@
+namespace torneTec.EIF.Dataobject.Definitions.TSystem
+{
+    [System.Flags]
+    public enum Flags : uint
+    {
+        None = 0
+    }
+}
