@@ -23,7 +23,7 @@ public class TSystemHandlerTests
         return document.DocumentElement;
     }
 
-    static string TSystem(string name, string more = "") => $"<TSystem>{name}<Version>1</Version>{more}<Flags>None</Flags><Flags>None</Flags></TSystem>";
+    static string TSystem(string name, string more = "") => $"<TSystem>{name}<Version>1</Version>{more}</TSystem>";
 
     T Value<T>(string name, IObjectBase system) => access.DataAspect.GetDataAccessor<T>(name).GetValue(system);
 
@@ -36,7 +36,7 @@ public class TSystemHandlerTests
     {
         var list = Xml(TSystem("<Name>C</Name>", "<BaseSystemName>B</BaseSystemName>")
             + TSystem("<Name>B</Name>", "<BaseSystemName>A</BaseSystemName><CPUCrystalFrequency>16000000</CPUCrystalFrequency>")
-            + TSystem("<Name>A</Name>")).SelectNodes("TSystem");
+            + TSystem("<Name>A</Name>", "<Flags>None</Flags><Flags>None</Flags>")).SelectNodes("TSystem");
 
         var systems = generator.GenerateMultiple(1, new object[] { list }).ToArray();
 
@@ -72,6 +72,6 @@ public class TSystemHandlerTests
     {
         var error = Assert.Throws<XmlException>(() => generator.Generate(new object[] { Xml(TSystem("")).FirstChild }));
         Assert.Contains("Name", error.Message);
-        Assert.Throws<ArgumentException>(() => generator.Generate(new object[] { "C", 1u }));
+        Assert.Throws<ArgumentException>(() => generator.Generate(new object[] { "C", "1", "B" }));
     }
 }

@@ -13,7 +13,7 @@ namespace torneTec.EIF.Tools
         /// <summary>
         /// liest die Inhalte der im Schema genannten Kindelemente eines XML-Knotens
         /// </summary>
-        /// <exception cref="XmlException">ein Element ohne Vorgabewert fehlt</exception>
+        /// <exception cref="XmlException">ein einzelnes Element ohne Vorgabewert fehlt</exception>
         public static Dictionary<string, List<string>> GetXMLContent(XmlElement xNode, XMLImportSchema[] schema)
         {
             var content = new Dictionary<string, List<string>>();
@@ -21,7 +21,7 @@ namespace torneTec.EIF.Tools
             {
                 var values = xNode.ChildNodes.OfType<XmlElement>().Where(e => e.Name == entry.Name)
                     .Take(entry.Type == XMLNodeImportType.node ? 1 : int.MaxValue).Select(e => e.InnerText).ToList();
-                if (values.Count == 0)
+                if (values.Count == 0 && entry.Type == XMLNodeImportType.node)
                 {
                     if (entry.DefaultValue == null)
                         throw new XmlException($"Dem Knoten '{xNode.Name}' fehlt das Element '{entry.Name}'");

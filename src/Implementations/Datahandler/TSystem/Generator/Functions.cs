@@ -45,7 +45,8 @@ namespace torneTec.EIF.Datahandler.TSystem.Functions
         {
             Dictionary<string, List<string>> ret = XMLImporter.GetXMLContent(xNode, torneTec_EIF_TSystemType);
 
-            Flags TSystemFlags = (Flags)Enum.Parse(typeof(Flags), ArrayHandler.ArrayToString<string>(ret["Flags"], ",", s => s));
+            string flagNames = ArrayHandler.ArrayToString<string>(ret["Flags"], ",", s => s);
+            Flags TSystemFlags = string.IsNullOrEmpty(flagNames) ? Flags.None : (Flags)Enum.Parse(typeof(Flags), flagNames);
             uint cpuCrystalFrequency = 20000000;
             if (!string.IsNullOrEmpty(ret["CPUCrystalFrequency"][0]))
                 cpuCrystalFrequency = uint.Parse(ret["CPUCrystalFrequency"][0], System.Globalization.NumberStyles.Integer);

@@ -26,7 +26,7 @@ namespace torneTec.EIF.Datahandler.TSystem.Generator
         static Type[][] Usages = new Type[][] { 
             new Type[] {typeof(XmlNodeList)}, 
             new Type[] {typeof(XmlElement)},
-            new Type[] {typeof(string), typeof(string), typeof(string) } };
+            new Type[] {typeof(string), typeof(string), typeof(string), typeof(uint), typeof(Dataobject.Definitions.TSystem.Flags) } };
 
         public TSystemGenerator(IList args)
         {
