@@ -28,17 +28,17 @@ namespace torneTec.EIF.Datahandler.TSystem.Functions
         /// <param name="xNodes">Nodeliste, aus der die TSystems importiert werden</param>
         /// <returns>Die Liste der erzeugten TSystems</returns>
         /// -------------------------------------------------------------------
-        public static List<TorneTec.Hbc.Data.IObjectBase> Generate(Container Handle, XmlNodeList xNodes, Container Flags)
+        public static List<TorneTec.Hbc.Data.IObjectBase> Generate(Container Handle, XmlNodeList xNodes, Container flags)
         {
-            List<TorneTec.Hbc.Data.IObjectBase> returnVarial;
+            List<TorneTec.Hbc.Data.IObjectBase> returnValue;
 
-            returnVarial = new List<TorneTec.Hbc.Data.IObjectBase>();
+            returnValue = new List<TorneTec.Hbc.Data.IObjectBase>();
             foreach (XmlElement xNode in xNodes)
             {
-                returnVarial.Add(TSystem.Generate(Handle, xNode, Flags));
+                returnValue.Add(TSystem.Generate(Handle, xNode, flags));
             }
 
-            return returnVarial;
+            return returnValue;
         }
 
         public static IObjectBase Generate(Container Handle, XmlElement xNode, Container flags)

@@ -61,32 +61,32 @@ namespace torneTec.EIF.Datahandler.TSystem.Generator
         /// <returns></returns>
         public override IEnumerable<IObjectBase> GenerateMultiple1(int n, IList args)
         {
-            List<IObjectBase> returnVarial = new List<IObjectBase>();
+            List<IObjectBase> returnValue = new List<IObjectBase>();
             int index = ArgumentParser.CheckArgumentSchema(args, Usages);
             switch (index)
             {
                 case 0:
-                    returnVarial = Functions.TSystem.Generate(Handle, (XmlNodeList)args[0], Flags);
+                    returnValue = Functions.TSystem.Generate(Handle, (XmlNodeList)args[0], Flags);
                     break;
                 case 1:
                     for (int i = 0; i < n; i++)
                     {
-                        returnVarial.Add(Functions.TSystem.Generate(Handle, (XmlElement)args[0], Flags));
+                        returnValue.Add(Functions.TSystem.Generate(Handle, (XmlElement)args[0], Flags));
                     }
                     break;
                 case 2:
                     for (int i = 0; i < n; i++)
                     {
-                        returnVarial.Add(Functions.TSystem.Generate(Handle, (string)args[0], (string)args[1], (string)args[2], (uint)args[3],(Dataobject.Definitions.TSystem.Flags) args[4], Flags));
+                        returnValue.Add(Functions.TSystem.Generate(Handle, (string)args[0], (string)args[1], (string)args[2], (uint)args[3],(Dataobject.Definitions.TSystem.Flags) args[4], Flags));
 
                     }
                     break;
             }
 
-            foreach (IObjectBase Obj in returnVarial)
+            foreach (IObjectBase Obj in returnValue)
             {
-                var targetSystem = iDatBaseSystemName.GetValue(Obj).Trim();
-                if ("" != targetSystem)
+                var baseSystemName = iDatBaseSystemName.GetValue(Obj).Trim();
+                if ("" != baseSystemName)
                 {
                     // CONTAINER Clean uebernahme aus vorhandenem
                     IRelationAccessor iRelNameable = Handle.Get<IRelationAccessor>("torneTec_EIF_TSystem") ?? dataManagement.DataAspect.GetRelationAccessor("torneTec_EIF_TSystem");
@@ -95,7 +95,7 @@ namespace torneTec.EIF.Datahandler.TSystem.Generator
                     {
                         container.Add("torneTec_EIF_Nameable", iRelNameable);
 
-                        IRelationAccessor iRel = dataManagement.DataAspect.GetRelationAccessor("torneTec_EIF_Nameable", container, targetSystem, Flags);
+                        IRelationAccessor iRel = dataManagement.DataAspect.GetRelationAccessor("torneTec_EIF_Nameable", container, baseSystemName, Flags);
 
                         foreach (var Node in iRel.TopNodes)
                         {
@@ -105,7 +105,7 @@ namespace torneTec.EIF.Datahandler.TSystem.Generator
                 }
             }
 
-            return returnVarial;
+            return returnValue;
         }
 
         public override string ToString()

@@ -14,14 +14,14 @@ namespace torneTec.EIF.Datahandler.TSystem.Relation
         [RelationAccessorProvider("torneTec_EIF_Datahandler_TSystem")]
         public static IRelationAccessor TSystemRelation(IInitializationInfo initInfo, IList args)
         {
-            return RelationAccessorCache.CacheAsDefaultObject("torneTec_EIF_Datahandler_TSystem", args, 0, (name2, args2) =>
+            return RelationAccessorCache.CacheAsDefaultObject("torneTec_EIF_Datahandler_TSystem", args, 0, (_, _) =>
                          initInfo.Access.DataAspect.GetRelationAccessor("torneTec_EIF_TSystem", args));
         }
 
         [RelationAccessorProvider("torneTec_EIF_Datahandler_TSystemInverse")]
         public static IRelationAccessor TSystemInverseRelation(IInitializationInfo initInfo, IList args)
         {
-            return RelationAccessorCache.CacheAsDefaultObject("torneTec_EIF_Datahandler_TSystemInverse", args, 0, (name2, args2) =>
+            return RelationAccessorCache.CacheAsDefaultObject("torneTec_EIF_Datahandler_TSystemInverse", args, 0, (_, _) =>
                          initInfo.Access.DataAspect.GetRelationAccessor("torneTec_EIF_TSystemInverse", args));
         }
     }
