@@ -1,4 +1,3 @@
-using torneTec.EIF.Tools;
 namespace torneTec.EIF.Datahandler.TSystem.Properties {
     
     
